@@ -1,0 +1,178 @@
+using System.Data;
+using System.Collections.Generic;
+using Angel.IOT3.NodeDataAccess;
+using Angel.IOT3.NodeModel;
+namespace Angel.IOT3.NodeBussiness
+{
+	/// <summary>
+	/// 业务逻辑类s30_ModuleType 的摘要说明。
+	/// </summary>
+	public class s30_ModuleType
+	{
+        /// <summary>
+        /// The connection string is kept alongside the data-access object built from it.
+        /// </summary>
+        private string iotconnectionString;
+        private Angel.IOT3.NodeDataAccess.s30_ModuleType dal = null;
+
+        public s30_ModuleType(string iotconnectionString)
+        {
+            this.iotconnectionString = iotconnectionString;
+            // One data-access instance serves every method of this object.
+            dal = new Angel.IOT3.NodeDataAccess.s30_ModuleType(iotconnectionString);
+        }
+        
+		#region  BasicMethod
+
+		/// <summary>
+		/// 得到最大ID
+		/// </summary>
+		public int GetMaxId()
+		{
+            return dal.GetMaxId();
+		}
+
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		public bool Exists(string @where)
+		{
+            return dal.Exists(@where);
+		}
+
+
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		public int Add(Angel.IOT3.NodeModel.s30_ModuleType model)
+		{
+            return dal.Add(model);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public bool Update(Angel.IOT3.NodeModel.s30_ModuleType model)
+		{
+			return dal.Update(model);
+		}
+
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		public bool Delete(string @where)
+		{
+			return dal.Delete(@where);
+		}
+
+
+        /// <summary>
+        /// 得到一个对象实体，根据条件
+        /// </summary>
+        public Angel.IOT3.NodeModel.s30_ModuleType GetModel(string @where)
+        {
+            // This lookup takes only a condition, with no ordering.
+            return dal.GetModel(@where);
+        }
+
+        /// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string where,string orderby)
+		{
+            return dal.GetList(where,orderby);
+		}
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public List<Angel.IOT3.NodeModel.s30_ModuleType> GetModelList(string where, string orderby)
+        {
+            DataSet ds = dal.GetList(where, orderby);
+            // Only the first table of the returned set is read.
+            return DataTableToList(ds.Tables[0]);
+        }
+        /// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<Angel.IOT3.NodeModel.s30_ModuleType> DataTableToList(DataTable dt)
+		{
+			// An empty table gives an empty list, and rows mapped to null are dropped.
+			List<Angel.IOT3.NodeModel.s30_ModuleType> modelList = new List<Angel.IOT3.NodeModel.s30_ModuleType>();
+			int rowsCount = dt.Rows.Count;
+			if (rowsCount > 0)
+			{
+				Angel.IOT3.NodeModel.s30_ModuleType model;
+				for (int n = 0; n < rowsCount; n++)
+				{
+                    model = dal.DataRowToModel(dt.Rows[n]);
+					if (model != null)
+					{
+						modelList.Add(model);
+					}
+				}
+			}
+			return modelList;
+		}
+
+        /// <summary>
+        /// 获得总记录数
+        /// </summary>
+        public int GetRecordCount(string where)
+        {
+            return dal.GetRecordCount(where);
+        }
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        public DataSet GetListByPage(string where, string orderby, int startindex, int endindex)
+        {
+            return dal.GetListByPage(where, orderby, startindex, endindex);
+        }
+
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        public List<Angel.IOT3.NodeModel.s30_ModuleType> GetModelListByPage(string where, string orderby, int startindex, int endindex)
+        {
+            DataSet ds = dal.GetListByPage( where,  orderby,  startindex, endindex);
+            // Plain paging pairs with the plain mapper.
+            return DataTableToList(ds.Tables[0]);
+        }
+        /// <summary>
+        /// 分页获取数据列表
+        /// </summary>
+        public List<Angel.IOT3.NodeModel.s30_ModuleType> GetModelListByPagePageCount(string where, string orderby, int startindex, int endindex)
+        {
+            DataSet ds = dal.GetListByPagePageCount(where, orderby, startindex, endindex);
+            // The page-count query returns rows that need DataRowToModelPageCount, so it must go
+            // through DataTableToListPageCount.
+            return DataTableToListPageCount(ds.Tables[0]);
+        }
+
+        /// <summary>
+		/// 获得数据列表
+		/// </summary>
+        public List<Angel.IOT3.NodeModel.s30_ModuleType> DataTableToListPageCount(DataTable dt)
+		{
+            // A table with no rows gives an empty list, never null.
+            List<Angel.IOT3.NodeModel.s30_ModuleType> modelList = new List<Angel.IOT3.NodeModel.s30_ModuleType>();
+			int rowsCount = dt.Rows.Count;
+			if (rowsCount > 0)
+			{
+                Angel.IOT3.NodeModel.s30_ModuleType model;
+				for (int n = 0; n < rowsCount; n++)
+				{
+                    // Only tables from GetListByPagePageCount fit this mapper.
+                    model = dal.DataRowToModelPageCount(dt.Rows[n]);
+					if (model != null)
+					{
+						modelList.Add(model);
+					}
+				}
+			}
+			return modelList;
+		}
+
+		#endregion  BasicMethod
+	}
+}
