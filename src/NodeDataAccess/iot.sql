@@ -1,0 +1,47 @@
+-- The whole schema of the IoT node database (SQLite). Times are text 'yyyy-MM-dd HH:mm:ss'.
+-- Each key column is the table's identity: inserts leave it out and get it back.
+
+-- Sensor nodes, sensors and product sensors
+CREATE TABLE SensorNode (ID INTEGER PRIMARY KEY AUTOINCREMENT, NodeNo INTEGER, UniqueID TEXT, Location TEXT, AreaID INTEGER, ProductID INTEGER);
+CREATE TABLE Sensor (ID INTEGER PRIMARY KEY AUTOINCREMENT, SensorNo INTEGER, ShortName TEXT, EnName TEXT, Unit TEXT);
+CREATE TABLE SensorCategories (ID INTEGER PRIMARY KEY AUTOINCREMENT, CategoryName TEXT);
+CREATE TABLE SensorModifyData (ID INTEGER PRIMARY KEY AUTOINCREMENT, SensorNo INTEGER, ModifyValue REAL);
+CREATE TABLE ProductSensor (ID INTEGER PRIMARY KEY AUTOINCREMENT, ProductID INTEGER, SensorNo INTEGER, Channel INTEGER, ShortName TEXT, EnName TEXT);
+CREATE VIEW vw_ProductSensor AS
+    SELECT p.ID, p.ProductID, p.SensorNo, p.Channel, p.ShortName, p.EnName, s.Unit
+    FROM ProductSensor p LEFT JOIN Sensor s ON s.SensorNo = p.SensorNo;
+
+-- Readings: raw, latest and aggregated by ten minutes, hour, day and month.
+-- Data is the reading (the average in the aggregated tables); MaxData and MinData the extremes.
+CREATE TABLE LiveData (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL);
+CREATE TABLE LatestData (LatestDataID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL);
+CREATE TABLE DataByTen (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
+CREATE TABLE DataByHour (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
+CREATE TABLE DataByDay (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
+CREATE TABLE DataByMonth (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
+
+-- Control panels, their devices and actions
+CREATE TABLE ControlNode (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, NodeName TEXT, AreaID INTEGER);
+CREATE TABLE ControlDevice (ID INTEGER PRIMARY KEY AUTOINCREMENT, ControlNodeID INTEGER, ParentID INTEGER, DeviceNo TEXT, DeviceName TEXT);
+CREATE VIEW vw_iot_ControlNodeList AS SELECT ID, UniqueID, NodeName, AreaID FROM ControlNode;
+CREATE VIEW vw_iot_ControlDeviceList AS
+    SELECT d.ID, d.ControlNodeID, d.ParentID, d.DeviceNo, d.DeviceName, n.UniqueID, n.NodeName, n.AreaID
+    FROM ControlDevice d LEFT JOIN ControlNode n ON n.ID = d.ControlNodeID;
+CREATE TABLE ControlActionInfo (ID INTEGER PRIMARY KEY AUTOINCREMENT, AreaID INTEGER, ActionName TEXT);
+CREATE TABLE ControlLog (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, DeviceNo TEXT, Content TEXT, LogTime TEXT);
+CREATE TABLE shopstore_controldevice (id INTEGER PRIMARY KEY AUTOINCREMENT, storeid INTEGER, devicename TEXT);
+
+-- LED, GPRS nodes and the system monitor
+CREATE TABLE LEDNode (ID INTEGER PRIMARY KEY AUTOINCREMENT, LEDNumber TEXT, LEDName TEXT);
+CREATE TABLE GPRSNode (GPRSID INTEGER PRIMARY KEY AUTOINCREMENT, GPRSName TEXT);
+CREATE TABLE SystemMoniter (ID INTEGER PRIMARY KEY AUTOINCREMENT, MoniterName TEXT, MoniterValue TEXT, MoniterTime TEXT);
+
+-- S30 gateways
+CREATE TABLE s30_Host (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, HostName TEXT);
+CREATE TABLE s30_HostActuator (ID INTEGER PRIMARY KEY AUTOINCREMENT, HostID INTEGER, ActuatorNo INTEGER, ActuatorName TEXT);
+CREATE TABLE s30_NodeActuator (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, ActuatorNo INTEGER, ActuatorName TEXT);
+CREATE TABLE s30_IODevice (ID INTEGER PRIMARY KEY AUTOINCREMENT, DeviceName TEXT, DeviceType TEXT);
+CREATE TABLE s30_ControlAction (ID INTEGER PRIMARY KEY AUTOINCREMENT, ActionName TEXT, ActionValue TEXT);
+CREATE TABLE s30_FMType (ID INTEGER PRIMARY KEY AUTOINCREMENT, TypeName TEXT, Remark TEXT);
+CREATE TABLE s30_Firmware (ID INTEGER PRIMARY KEY AUTOINCREMENT, FMTypeID INTEGER, FirmwareName TEXT, Version TEXT);
+CREATE TABLE s30_MqttServer (ID INTEGER PRIMARY KEY AUTOINCREMENT, ServerName TEXT, Address TEXT, Port INTEGER);

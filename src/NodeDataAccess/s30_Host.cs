@@ -1,0 +1,29 @@
+using System.Data;
+namespace Angel.IOT3.NodeDataAccess
+{
+    /// <summary>
+    /// 数据访问类:s30_Host
+    /// </summary>
+    public class s30_Host : DataAccessBase<Angel.IOT3.NodeModel.s30_Host>
+    {
+        public s30_Host(string connectionString) : base(connectionString, "s30_Host", "ID")
+        {
+        }
+
+        /// <summary>
+        /// 得到满足条件、按 orderby 排序的第一个对象实体
+        /// </summary>
+        public Angel.IOT3.NodeModel.s30_Host GetModel(string where, string orderby)
+        {
+            return GetModel(where, orderby, "");
+        }
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public DataSet GetList(string where, string orderby)
+        {
+            return GetList(where, orderby, "");
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Angel.IOT3.NodeModel
+{
+    /// <summary>
+    /// vw_ProductSensor:实体类（产品传感器视图）
+    /// </summary>
+    public class vw_ProductSensor
+    {
+        public int ID { get; set; }
+        public int? ProductID { get; set; }
+        public int? SensorNo { get; set; }
+        public int? Channel { get; set; }
+        public string ShortName { get; set; }
+        public string EnName { get; set; }
+        public string Unit { get; set; }
+    }
+}
