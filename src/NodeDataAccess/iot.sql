@@ -10,6 +10,9 @@ CREATE TABLE ProductSensor (ID INTEGER PRIMARY KEY AUTOINCREMENT, ProductID INTE
 CREATE VIEW vw_ProductSensor AS
     SELECT p.ID, p.ProductID, p.SensorNo, p.Channel, p.ShortName, p.EnName, s.Unit
     FROM ProductSensor p LEFT JOIN Sensor s ON s.SensorNo = p.SensorNo;
+CREATE VIEW vw_iot_SensorNodeList AS SELECT ID, NodeNo, UniqueID, Location, AreaID, ProductID FROM SensorNode;
+-- Alarm range of one sensor channel of a node: a reading below MinValue or above MaxValue is out of range.
+CREATE TABLE iot_NodeSensorAlarm (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, MinValue REAL, MaxValue REAL, IsVoice INTEGER);
 
 -- Readings: raw, latest and aggregated by ten minutes, hour, day and month.
 -- Data is the reading (the average in the aggregated tables); MaxData and MinData the extremes.
