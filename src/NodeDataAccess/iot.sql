@@ -19,6 +19,8 @@ CREATE TABLE DataByTen (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, Sen
 CREATE TABLE DataByHour (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
 CREATE TABLE DataByDay (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
 CREATE TABLE DataByMonth (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CollectionTime TEXT, Data REAL, MaxData REAL, MinData REAL);
+-- One row per alarm call: the reading Data that called the alarm at CallTime.
+CREATE TABLE LiveDataCallAlarm (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, SensorNo INTEGER, Channel INTEGER, CallTime TEXT, Data REAL);
 
 -- Control panels, their devices and actions
 CREATE TABLE ControlNode (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, NodeName TEXT, AreaID INTEGER);
