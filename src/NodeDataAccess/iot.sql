@@ -30,6 +30,23 @@ CREATE VIEW vw_iot_ControlDeviceList AS
 CREATE TABLE ControlActionInfo (ID INTEGER PRIMARY KEY AUTOINCREMENT, AreaID INTEGER, ActionName TEXT);
 CREATE TABLE ControlLog (ID INTEGER PRIMARY KEY AUTOINCREMENT, UniqueID TEXT, DeviceNo TEXT, Content TEXT, LogTime TEXT);
 CREATE TABLE shopstore_controldevice (id INTEGER PRIMARY KEY AUTOINCREMENT, storeid INTEGER, devicename TEXT);
+-- Facility links: a row puts one facility (FacilitiesType names its table: ControlDevice, SensorNode,
+-- LEDNode or VLCVideoInfo; FacilitiesID is its ID) in a list of NodeID. ListType says whose list:
+-- 'nodeid' a panel device's list (NodeID is a ControlDevice ID), 'others' a panel's other links (a ControlNode ID),
+-- 'vlcothers' and 'vlcremarks' a video node's two lists (a VLCVideoInfo ID).
+CREATE TABLE FacilitiesList (ID INTEGER PRIMARY KEY AUTOINCREMENT, ListType TEXT, NodeID INTEGER, FacilitiesID INTEGER, FacilitiesType TEXT);
+-- The links with the facility's content: its number (DeviceNo, UniqueID, LEDNumber) and name.
+CREATE VIEW vw_iot_FacilitiesList AS
+    SELECT f.ID, f.ListType, f.NodeID, f.FacilitiesID, f.FacilitiesType,
+        coalesce(d.DeviceNo, s.UniqueID, l.LEDNumber) AS FacilitiesNo,
+        coalesce(d.DeviceName, s.Location, l.LEDName, v.VideoName) AS FacilitiesName
+    FROM FacilitiesList f
+    LEFT JOIN ControlDevice d ON f.FacilitiesType = 'ControlDevice' AND d.ID = f.FacilitiesID
+    LEFT JOIN SensorNode s ON f.FacilitiesType = 'SensorNode' AND s.ID = f.FacilitiesID
+    LEFT JOIN LEDNode l ON f.FacilitiesType = 'LEDNode' AND l.ID = f.FacilitiesID
+    LEFT JOIN VLCVideoInfo v ON f.FacilitiesType = 'VLCVideoInfo' AND v.ID = f.FacilitiesID;
+-- Video nodes
+CREATE TABLE VLCVideoInfo (ID INTEGER PRIMARY KEY AUTOINCREMENT, VideoName TEXT);
 
 -- LED, GPRS nodes and the system monitor
 CREATE TABLE LEDNode (ID INTEGER PRIMARY KEY AUTOINCREMENT, LEDNumber TEXT, LEDName TEXT);
