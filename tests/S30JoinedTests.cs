@@ -76,8 +76,9 @@ public class S30JoinedTests : DbTest
         int a = b.Add(new M.s30_NodeAStatus { UniqueID = "n1", ActuatorNo = 1 });
         int c = b.Add(new M.s30_NodeAStatus { UniqueID = "n2", ActuatorNo = 2 });
         Assert.Null(b.GetModelActuatorName("ID=" + c).ActuatorName);
-        Assert.True(b.Update(new M.s30_NodeAStatus { ID = c, UniqueID = "n2", ActuatorNo = 1 }));
-        Assert.Equal("pump", b.GetModelActuatorName("UniqueID='n2'").ActuatorName);
+        Assert.True(b.Update(new M.s30_NodeAStatus { ID = c, UniqueID = "n2", ActuatorNo = 1, Status = 1 }));
+        var m = b.GetModelActuatorName("UniqueID='n2'");
+        Assert.Equal(("pump", 1), (m.ActuatorName, m.Status));
         Assert.Equal(new[] { "fan", "pump" }, b.GetModelListActuatorName("ActuatorNo=1").Select(x => x.ActuatorName));
         Assert.Equal(a, b.GetModel("UniqueID='n1'").ID);
         Assert.Equal(2, b.GetModelList("").Count);

@@ -14,8 +14,16 @@ namespace Angel.IOT3.NodeDataAccess
     /// </summary>
     public abstract class DataAccessBase<T> where T : class, new()
     {
-        static readonly Dictionary<string, PropertyInfo> Properties = typeof(T).GetProperties()
-            .Where(p => p.CanWrite).ToDictionary(p => p.Name, StringComparer.OrdinalIgnoreCase);
+        /// <summary>
+        /// The writable properties of a model type by name, without regard to case.
+        /// </summary>
+        static class PropertiesOf<V>
+        {
+            public static readonly Dictionary<string, PropertyInfo> Map = typeof(V).GetProperties()
+                .Where(p => p.CanWrite).ToDictionary(p => p.Name, StringComparer.OrdinalIgnoreCase);
+        }
+
+        static readonly Dictionary<string, PropertyInfo> Properties = PropertiesOf<T>.Map;
 
         protected readonly string connectionString;
         protected readonly string tableName;
@@ -152,8 +160,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public T GetModel(string where, string orderby, string keys)
         {
-            DataSet ds = DbHelperSQLite.Query(connectionString, "select " + Columns(keys) + " from " + tableName + Where(where) + OrderBy(orderby) + " limit 1");
-            return DataRowToModel(FirstRow(ds), keys);
+            return DataRowToModel(FirstRow(Query(Columns(keys), tableName, where, orderby, " limit 1")), keys);
         }
 
         /// <summary>
@@ -169,7 +176,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetList(string where, string orderby, string keys)
         {
-            return DbHelperSQLite.Query(connectionString, "select " + Columns(keys) + " from " + tableName + Where(where) + OrderBy(orderby));
+            return Query(Columns(keys), tableName, where, orderby, "");
         }
 
         /// <summary>
@@ -177,7 +184,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetList(int Top, string where, string filedOrder)
         {
-            return DbHelperSQLite.Query(connectionString, "select * from " + tableName + Where(where) + OrderBy(filedOrder) + " limit @top", new SqliteParameter("@top", Top > 0 ? Top : -1));
+            return Query("*", tableName, where, filedOrder, " limit @top", new SqliteParameter("@top", Top > 0 ? Top : -1));
         }
 
         /// <summary>
@@ -193,7 +200,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListByPage(string where, string orderby, int startindex, int endindex, string keys)
         {
-            return Page("select * from " + tableName + Where(where), orderby, startindex, endindex, keys);
+            return Page("select * from " + tableName, where, orderby, startindex, endindex, keys);
         }
 
         /// <summary>
@@ -209,17 +216,29 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public T DataRowToModel(DataRow row, string keys)
         {
+            return RowToModel<T>(row, keys);
+        }
+
+        #endregion  BasicMethod
+
+        #region  Helpers for the data-access classes
+
+        /// <summary>
+        /// 由一行得到任一模型类型的对象，只填 keys 列出的列（为空时填行中的全部列）；row 为 null 时为 null
+        /// </summary>
+        protected static V RowToModel<V>(DataRow row, string keys) where V : class, new()
+        {
             if (row == null)
             {
                 return null;
             }
-            T model = new T();
+            V model = new V();
             IEnumerable<string> names = string.IsNullOrWhiteSpace(keys)
                 ? row.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)
                 : SplitList(keys);
             foreach (string name in names)
             {
-                if (row.Table.Columns.Contains(name) && Properties.TryGetValue(name, out PropertyInfo property) && row[name] != DBNull.Value)
+                if (row.Table.Columns.Contains(name) && PropertiesOf<V>.Map.TryGetValue(name, out PropertyInfo property) && row[name] != DBNull.Value)
                 {
                     Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                     property.SetValue(model, Convert.ChangeType(row[name], type, CultureInfo.InvariantCulture));
@@ -228,21 +247,33 @@ namespace Angel.IOT3.NodeDataAccess
             return model;
         }
 
-        #endregion  BasicMethod
-
-        #region  Helpers for the data-access classes
+        /// <summary>
+        /// sql 结果中满足 where 的行，按 orderby 排序（为空时按主键）
+        /// </summary>
+        protected DataSet Select(string sql, string where, string orderby, params SqliteParameter[] parameters)
+        {
+            return Query("*", "(" + sql + ")", where, orderby, "", parameters);
+        }
 
         /// <summary>
-        /// 按 orderby 给 sql 的结果从 1 编号，取 startindex 到 endindex（含）的行，只取 keys 列
+        /// sql 结果中满足 where、按 orderby 排序的第一行，没有时为 null
         /// </summary>
-        protected DataSet Page(string sql, string orderby, int startindex, int endindex, string keys, params SqliteParameter[] parameters)
+        protected DataRow SelectFirst(string sql, string where, string orderby)
+        {
+            return FirstRow(Query("*", "(" + sql + ")", where, orderby, " limit 1"));
+        }
+
+        /// <summary>
+        /// sql 结果中满足 where 的行按 orderby 从 1 编号，取 startindex 到 endindex（含）的行，只取 keys 列
+        /// </summary>
+        protected DataSet Page(string sql, string where, string orderby, int startindex, int endindex, string keys, params SqliteParameter[] parameters)
         {
             List<SqliteParameter> all = new List<SqliteParameter>(parameters)
             {
                 new SqliteParameter("@startindex", startindex),
                 new SqliteParameter("@endindex", endindex)
             };
-            string paged = "select " + Columns(keys) + " from (select *, row_number() over (" + OrderBy(orderby).Trim() + ") as RowNumber from (" + sql + "))"
+            string paged = "select " + Columns(keys) + " from (select *, row_number() over (" + OrderBy(orderby).Trim() + ") as RowNumber from (" + sql + ")" + Where(where) + ")"
                 + " where RowNumber between @startindex and @endindex order by RowNumber";
             return DbHelperSQLite.Query(connectionString, paged, all.ToArray());
         }
@@ -307,7 +338,10 @@ namespace Angel.IOT3.NodeDataAccess
             return (list ?? "").Split(',').Select(s => s.Trim()).Where(s => s != "").ToArray();
         }
 
-        static string Columns(string keys)
+        /// <summary>
+        /// keys 为空时为 "*"
+        /// </summary>
+        protected static string Columns(string keys)
         {
             return string.IsNullOrWhiteSpace(keys) ? "*" : keys;
         }
@@ -324,6 +358,11 @@ namespace Angel.IOT3.NodeDataAccess
             DataSet ds = DbHelperSQLite.Query(connectionString, "select name from pragma_table_info(@table)", new SqliteParameter("@table", tableName));
             return ds.Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["name"])
                 .Where(c => Properties.ContainsKey(c) && !c.Equals(keyName, StringComparison.OrdinalIgnoreCase)).ToArray();
+        }
+
+        DataSet Query(string columns, string source, string where, string orderby, string limit, params SqliteParameter[] parameters)
+        {
+            return DbHelperSQLite.Query(connectionString, "select " + columns + " from " + source + Where(where) + OrderBy(orderby) + limit, parameters);
         }
 
         static List<SqliteParameter> Parameters(T model, IEnumerable<string> columns)

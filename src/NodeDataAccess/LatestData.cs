@@ -96,7 +96,7 @@ namespace Angel.IOT3.NodeDataAccess
                 + " where n.NodeNo in (" + InList(nodelist, "node", parameters) + ")"
                 + " and d.CollectionTime = (select max(CollectionTime) from LatestData where UniqueID = n.UniqueID)";
             string pivot = Pivot(readings, "NodeNo, UniqueID, Location, CollectionTime", unit, parameters);
-            return Page(pivot, string.IsNullOrWhiteSpace(orderby) ? "NodeNo" : orderby, beginindex, endindex, "", parameters.ToArray());
+            return Page(pivot, "", string.IsNullOrWhiteSpace(orderby) ? "NodeNo" : orderby, beginindex, endindex, "", parameters.ToArray());
         }
 
         /// <summary>
@@ -116,11 +116,6 @@ namespace Angel.IOT3.NodeDataAccess
         static string InAlarm(string condition)
         {
             return "select d.* from LatestData d where exists (select 1 from iot_NodeSensorAlarm a where " + Setting + " and " + OutOfRange + condition + ")";
-        }
-
-        DataSet Select(string sql, string where, string orderby, params SqliteParameter[] parameters)
-        {
-            return DbHelperSQLite.Query(connectionString, "select * from (" + sql + ")" + Where(where) + OrderBy(orderby), parameters);
         }
 
         /// <summary>

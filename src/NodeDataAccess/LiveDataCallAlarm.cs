@@ -18,7 +18,7 @@ namespace Angel.IOT3.NodeDataAccess
         public DataSet GetLiveDataCallAlarm(string orderby, string nodenolist)
         {
             List<SqliteParameter> parameters = new List<SqliteParameter>();
-            return DbHelperSQLite.Query(connectionString, "select * from (" + Counts(nodenolist, parameters) + ")" + OrderBy(CountOrder(orderby)), parameters.ToArray());
+            return Select(Counts(nodenolist, parameters), "", CountOrder(orderby), parameters.ToArray());
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace Angel.IOT3.NodeDataAccess
         public DataSet GetLiveDataCallAlarmByPage(string nodenolist, string orderby, int startIndex, int endIndex)
         {
             List<SqliteParameter> parameters = new List<SqliteParameter>();
-            return Page(Counts(nodenolist, parameters), CountOrder(orderby), startIndex, endIndex, "", parameters.ToArray());
+            return Page(Counts(nodenolist, parameters), "", CountOrder(orderby), startIndex, endIndex, "", parameters.ToArray());
         }
 
         /// <summary>

@@ -46,10 +46,5 @@ namespace Angel.IOT3.NodeDataAccess
             }
             return model;
         }
-
-        static string Columns(string keys)
-        {
-            return string.IsNullOrWhiteSpace(keys) ? "*" : keys;
-        }
     }
 }

@@ -45,18 +45,7 @@ namespace Angel.IOT3.NodeDataAccess
         {
             List<SqliteParameter> parameters = new List<SqliteParameter>();
             DataSet ds = DbHelperSQLite.Query(connectionString, select + NodeSensors + InList(nodenos, "NodeNo", parameters) + ")" + order, parameters.ToArray());
-            Rows<V> rows = new Rows<V>();
-            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => rows.DataRowToModel(r)).ToList();
-        }
-
-        /// <summary>
-        /// Maps the rows of the node queries to a view model by the base's column-name mapping.
-        /// </summary>
-        class Rows<V> : DataAccessBase<V> where V : class, new()
-        {
-            public Rows() : base(null, null, null)
-            {
-            }
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(r => RowToModel<V>(r, "")).ToList();
         }
     }
 }

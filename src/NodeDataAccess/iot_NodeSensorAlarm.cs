@@ -15,7 +15,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListName(string where)
         {
-            return DbHelperSQLite.Query(connectionString, "select * from (select a.*, s.ShortName from iot_NodeSensorAlarm a left join Sensor s on s.SensorNo = a.SensorNo)" + Where(where) + OrderBy(""));
+            return Select("select a.*, s.ShortName from iot_NodeSensorAlarm a left join Sensor s on s.SensorNo = a.SensorNo", where, "");
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// <summary>
         /// Host sensors with the sensor's name (Sensor.ShortName, matched by SensorNo) as SensorName.
         /// </summary>
-        const string SensorNameSql = "select * from (select h.*, s.ShortName as SensorName from s30_HostSensor h left join Sensor s on s.SensorNo = h.SensorNo)";
+        const string SensorNameSql = "select h.*, s.ShortName as SensorName from s30_HostSensor h left join Sensor s on s.SensorNo = h.SensorNo";
 
         public s30_HostSensor(string connectionString) : base(connectionString, "s30_HostSensor", "ID")
         {
@@ -28,7 +28,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public Angel.IOT3.NodeModel.s30_HostSensor GetModelSensorName(string where, string orderby)
         {
-            return DataRowToModelSensorName(FirstRow(DbHelperSQLite.Query(connectionString, SensorNameSql + Where(where) + OrderBy(orderby) + " limit 1")));
+            return DataRowToModelSensorName(SelectFirst(SensorNameSql, where, orderby));
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListSensorName(string where, string orderby)
         {
-            return DbHelperSQLite.Query(connectionString, SensorNameSql + Where(where) + OrderBy(orderby));
+            return Select(SensorNameSql, where, orderby);
         }
 
         /// <summary>

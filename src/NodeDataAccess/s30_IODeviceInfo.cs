@@ -9,7 +9,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// <summary>
         /// IO device info rows with their IO device's DeviceName and DeviceType (s30_IODevice.ID = IODeviceID).
         /// </summary>
-        const string IODeviceSql = "select * from (select i.*, d.DeviceName, d.DeviceType from s30_IODeviceInfo i left join s30_IODevice d on d.ID = i.IODeviceID)";
+        const string IODeviceSql = "select i.*, d.DeviceName, d.DeviceType from s30_IODeviceInfo i left join s30_IODevice d on d.ID = i.IODeviceID";
 
         public s30_IODeviceInfo(string connectionString) : base(connectionString, "s30_IODeviceInfo", "ID")
         {
@@ -28,7 +28,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListIODevice(string where, string orderby)
         {
-            return DbHelperSQLite.Query(connectionString, IODeviceSql + Where(where) + OrderBy(orderby));
+            return Select(IODeviceSql, where, orderby);
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListByPageIODevice(string where, string orderby, int startindex, int endindex)
         {
-            return Page(IODeviceSql + Where(where), orderby, startindex, endindex, "");
+            return Page(IODeviceSql, where, orderby, startindex, endindex, "");
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// <summary>
         /// Modules with their module type's TypeName (s30_ModuleType.ID = ModuleTypeID).
         /// </summary>
-        const string TypeInfoSql = "select * from (select m.*, t.TypeName from s30_Module m left join s30_ModuleType t on t.ID = m.ModuleTypeID)";
+        const string TypeInfoSql = "select m.*, t.TypeName from s30_Module m left join s30_ModuleType t on t.ID = m.ModuleTypeID";
 
         public s30_Module(string connectionString) : base(connectionString, "s30_Module", "ID")
         {
@@ -28,7 +28,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public Angel.IOT3.NodeModel.s30_Module GetModelTypeInfo(string where, string orderby)
         {
-            return DataRowToModelTypeInfo(FirstRow(DbHelperSQLite.Query(connectionString, TypeInfoSql + Where(where) + OrderBy(orderby) + " limit 1")));
+            return DataRowToModelTypeInfo(SelectFirst(TypeInfoSql, where, orderby));
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListTypeInfo(string where, string orderby)
         {
-            return DbHelperSQLite.Query(connectionString, TypeInfoSql + Where(where) + OrderBy(orderby));
+            return Select(TypeInfoSql, where, orderby);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListByPageTypeInfo(string where, string orderby, int startindex, int endindex)
         {
-            return Page(TypeInfoSql + Where(where), orderby, startindex, endindex, "");
+            return Page(TypeInfoSql, where, orderby, startindex, endindex, "");
         }
 
         /// <summary>

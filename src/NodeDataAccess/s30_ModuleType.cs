@@ -28,7 +28,7 @@ namespace Angel.IOT3.NodeDataAccess
         public DataSet GetListByPagePageCount(string where, string orderby, int startindex, int endindex)
         {
             string sql = "select *, (count(1) over () + @pagesize - 1) / @pagesize as PageCount from s30_ModuleType" + Where(where);
-            return Page(sql, orderby, startindex, endindex, "", new SqliteParameter("@pagesize", endindex - startindex + 1));
+            return Page(sql, "", orderby, startindex, endindex, "", new SqliteParameter("@pagesize", endindex - startindex + 1));
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// <summary>
         /// Module type entries with the sensor's name (Sensor.ShortName, matched by SensorNo) as SensorName.
         /// </summary>
-        const string SensorNameSql = "select * from (select i.*, s.ShortName as SensorName from s30_ModuleTypeInfo i left join Sensor s on s.SensorNo = i.SensorNo)";
+        const string SensorNameSql = "select i.*, s.ShortName as SensorName from s30_ModuleTypeInfo i left join Sensor s on s.SensorNo = i.SensorNo";
 
         public s30_ModuleTypeInfo(string connectionString) : base(connectionString, "s30_ModuleTypeInfo", "ID")
         {
@@ -28,7 +28,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListSensorName(string where, string orderby)
         {
-            return DbHelperSQLite.Query(connectionString, SensorNameSql + Where(where) + OrderBy(orderby));
+            return Select(SensorNameSql, where, orderby);
         }
 
         /// <summary>

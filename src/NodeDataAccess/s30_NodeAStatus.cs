@@ -9,8 +9,8 @@ namespace Angel.IOT3.NodeDataAccess
         /// <summary>
         /// Actuator status rows with the actuator's name from s30_NodeActuator, matched by UniqueID and ActuatorNo.
         /// </summary>
-        const string ActuatorNameSql = "select * from (select t.*, a.ActuatorName from s30_NodeAStatus t"
-            + " left join s30_NodeActuator a on a.UniqueID = t.UniqueID and a.ActuatorNo = t.ActuatorNo)";
+        const string ActuatorNameSql = "select t.*, a.ActuatorName from s30_NodeAStatus t"
+            + " left join s30_NodeActuator a on a.UniqueID = t.UniqueID and a.ActuatorNo = t.ActuatorNo";
 
         public s30_NodeAStatus(string connectionString) : base(connectionString, "s30_NodeAStatus", "ID")
         {
@@ -21,7 +21,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public Angel.IOT3.NodeModel.s30_NodeAStatus GetModelActuatorName(string where)
         {
-            return DataRowToModelActuatorName(FirstRow(DbHelperSQLite.Query(connectionString, ActuatorNameSql + Where(where) + OrderBy("") + " limit 1")));
+            return DataRowToModelActuatorName(SelectFirst(ActuatorNameSql, where, ""));
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListActuatorName(string where)
         {
-            return DbHelperSQLite.Query(connectionString, ActuatorNameSql + Where(where) + OrderBy(""));
+            return Select(ActuatorNameSql, where, "");
         }
 
         /// <summary>

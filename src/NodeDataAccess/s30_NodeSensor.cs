@@ -9,7 +9,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// <summary>
         /// Node sensors with their sensor type's name (Sensor.ShortName, matched by SensorNo) as SensorName.
         /// </summary>
-        const string SensorSql = "select * from (select n.*, s.ShortName as SensorName from s30_NodeSensor n left join Sensor s on s.SensorNo = n.SensorNo)";
+        const string SensorSql = "select n.*, s.ShortName as SensorName from s30_NodeSensor n left join Sensor s on s.SensorNo = n.SensorNo";
 
         public s30_NodeSensor(string connectionString) : base(connectionString, "s30_NodeSensor", "ID")
         {
@@ -28,7 +28,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public Angel.IOT3.NodeModel.s30_NodeSensor GetModelSensor(string where, string orderby)
         {
-            return DataRowToModelSensor(FirstRow(DbHelperSQLite.Query(connectionString, SensorSql + Where(where) + OrderBy(orderby) + " limit 1")));
+            return DataRowToModelSensor(SelectFirst(SensorSql, where, orderby));
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListSensor(string where, string orderby)
         {
-            return DbHelperSQLite.Query(connectionString, SensorSql + Where(where) + OrderBy(orderby));
+            return Select(SensorSql, where, orderby);
         }
 
         /// <summary>

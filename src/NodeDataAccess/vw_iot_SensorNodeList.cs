@@ -9,8 +9,8 @@ namespace Angel.IOT3.NodeDataAccess
     public class vw_iot_SensorNodeList : DataAccessBase<Angel.IOT3.NodeModel.vw_iot_SensorNodeList>
     {
         // Each node with SensorsName: the names of its product's sensors, by SensorNo and Channel, comma separated.
-        const string WithSensorsName = "select * from (select v.*, (select group_concat(ShortName) from (select s.ShortName from ProductSensor p join Sensor s on s.SensorNo = p.SensorNo"
-            + " where p.ProductID = v.ProductID order by p.SensorNo, p.Channel)) as SensorsName from vw_iot_SensorNodeList v)";
+        const string WithSensorsName = "select v.*, (select group_concat(ShortName) from (select s.ShortName from ProductSensor p join Sensor s on s.SensorNo = p.SensorNo"
+            + " where p.ProductID = v.ProductID order by p.SensorNo, p.Channel)) as SensorsName from vw_iot_SensorNodeList v";
 
         public vw_iot_SensorNodeList(string connectionString) : base(connectionString, "vw_iot_SensorNodeList", "ID")
         {
@@ -37,7 +37,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public Angel.IOT3.NodeModel.vw_iot_SensorNodeList GetModelWithSensorsName(string where, string orderby)
         {
-            return DataRowToModel(FirstRow(DbHelperSQLite.Query(connectionString, WithSensorsName + Where(where) + OrderBy(orderby) + " limit 1")));
+            return DataRowToModel(SelectFirst(WithSensorsName, where, orderby));
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListWithSensorsName(string where, string orderby)
         {
-            return DbHelperSQLite.Query(connectionString, WithSensorsName + Where(where) + OrderBy(orderby));
+            return Select(WithSensorsName, where, orderby);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListByPageWithSensorsName(string where, string orderby, int startindex, int endindex)
         {
-            return Page(WithSensorsName + Where(where), orderby, startindex, endindex, "");
+            return Page(WithSensorsName, where, orderby, startindex, endindex, "");
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ namespace Angel.IOT3.NodeModel
         public int ID { get; set; }
         public string UniqueID { get; set; }
         public int? ActuatorNo { get; set; }
+        public int? Status { get; set; }
         public string ActuatorName { get; set; }
     }
 }
