@@ -225,7 +225,7 @@ namespace Angel.IOT3.NodeBussiness
         /// <summary>
         /// 获得对象实体[加入产品参数]
         /// </summary>
-        public DataSet GetData(string grainsize, string valuetype, string startime, string endtime, string orderby, bool unit, int range, List<ProductSensor> sensorlist, string nodenolist)
+        public DataSet GetData(string grainsize, string valuetype, string startime, string endtime, string orderby, bool unit, int range, List<NodeModel.ProductSensor> sensorlist, string nodenolist)
         {
             return dal.GetData(grainsize, valuetype, startime, endtime, orderby, unit, range, sensorlist, nodenolist);
         }
@@ -233,7 +233,7 @@ namespace Angel.IOT3.NodeBussiness
         /// <summary>
         /// 获得对象实体[加入产品参数]
         /// </summary>
-        public DataSet GetDataEn(string grainsize, string valuetype, string startime, string endtime, string orderby, bool unit, int range, List<ProductSensor> sensorlist, string nodenolist)
+        public DataSet GetDataEn(string grainsize, string valuetype, string startime, string endtime, string orderby, bool unit, int range, List<NodeModel.ProductSensor> sensorlist, string nodenolist)
         {
             return dal.GetDataEn(grainsize, valuetype, startime, endtime, orderby, unit, range, sensorlist, nodenolist);
         }

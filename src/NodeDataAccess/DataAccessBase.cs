@@ -4,6 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using Microsoft.Data.Sqlite;
 
 namespace Angel.IOT3.NodeDataAccess
@@ -276,6 +277,34 @@ namespace Angel.IOT3.NodeDataAccess
             string paged = "select " + Columns(keys) + " from (select *, row_number() over (" + OrderBy(orderby).Trim() + ") as RowNumber from (" + sql + ")" + Where(where) + ")"
                 + " where RowNumber between @startindex and @endindex order by RowNumber";
             return DbHelperSQLite.Query(connectionString, paged, all.ToArray());
+        }
+
+        /// <summary>
+        /// Pivot of readings: the readings query returns one row per reading with the rowKeys and columnKeys columns
+        /// (columnKeys include Channel) and Data, Name, Unit. The result has one row per rowKeys and one column per
+        /// columnKeys read, in their order, headed by Name (with the channel when several columns share the name)
+        /// and, when unit is true, "(Unit)". parameters holds those of readings; the pivot adds its own.
+        /// </summary>
+        protected string Pivot(string readings, string rowKeys, string columnKeys, bool unit, List<SqliteParameter> parameters)
+        {
+            List<DataRow> columns = DbHelperSQLite.Query(connectionString, "select " + columnKeys + ", max(Name) as Name, max(Unit) as Unit from (" + readings + ")"
+                + " group by " + columnKeys + " order by " + columnKeys, parameters.ToArray()).Tables[0].Rows.Cast<DataRow>().ToList();
+            StringBuilder sql = new StringBuilder("select " + rowKeys);
+            foreach (DataRow column in columns)
+            {
+                string name = column["Name"].ToString();
+                string header = name + (columns.Count(c => c["Name"].ToString() == name) > 1 ? column["Channel"].ToString() : "")
+                    + (unit && column["Unit"].ToString() != "" ? "(" + column["Unit"] + ")" : "");
+                List<string> match = new List<string>();
+                foreach (string key in SplitList(columnKeys))
+                {
+                    string value = "@pivot" + parameters.Count;
+                    parameters.Add(new SqliteParameter(value, column[key]));
+                    match.Add(key + " is " + value);
+                }
+                sql.Append(", max(case when " + string.Join(" and ", match) + " then Data end) as \"" + header.Replace("\"", "\"\"") + "\"");
+            }
+            return sql.Append(" from (" + readings + ") group by " + rowKeys).ToString();
         }
 
         /// <summary>

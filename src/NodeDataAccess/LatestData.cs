@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
-using System.Text;
 using Microsoft.Data.Sqlite;
 namespace Angel.IOT3.NodeDataAccess
 {
@@ -95,7 +93,7 @@ namespace Angel.IOT3.NodeDataAccess
                 + " from SensorNode n join LatestData d on d.UniqueID = n.UniqueID left join Sensor s on s.SensorNo = d.SensorNo"
                 + " where n.NodeNo in (" + InList(nodelist, "node", parameters) + ")"
                 + " and d.CollectionTime = (select max(CollectionTime) from LatestData where UniqueID = n.UniqueID)";
-            string pivot = Pivot(readings, "NodeNo, UniqueID, Location, CollectionTime", unit, parameters);
+            string pivot = Pivot(readings, "NodeNo, UniqueID, Location, CollectionTime", "SensorNo, Channel", unit, parameters);
             return Page(pivot, "", string.IsNullOrWhiteSpace(orderby) ? "NodeNo" : orderby, beginindex, endindex, "", parameters.ToArray());
         }
 
@@ -116,31 +114,6 @@ namespace Angel.IOT3.NodeDataAccess
         static string InAlarm(string condition)
         {
             return "select d.* from LatestData d where exists (select 1 from iot_NodeSensorAlarm a where " + Setting + " and " + OutOfRange + condition + ")";
-        }
-
-        /// <summary>
-        /// Pivot of readings: the readings query returns one row per reading with the rowKeys columns and
-        /// SensorNo, Channel, Data, Name, Unit. The result has one row per rowKeys and one column per sensor
-        /// and channel read, headed by Name (with the channel when several columns share the name) and,
-        /// when unit is true, "(Unit)". parameters holds those of readings; the pivot adds its own.
-        /// </summary>
-        protected string Pivot(string readings, string rowKeys, bool unit, List<SqliteParameter> parameters)
-        {
-            List<DataRow> columns = DbHelperSQLite.Query(connectionString, "select SensorNo, Channel, max(Name) as Name, max(Unit) as Unit from (" + readings + ")"
-                + " group by SensorNo, Channel order by SensorNo, Channel", parameters.ToArray()).Tables[0].Rows.Cast<DataRow>().ToList();
-            StringBuilder sql = new StringBuilder("select " + rowKeys);
-            foreach (DataRow column in columns)
-            {
-                string name = column["Name"].ToString();
-                string header = name + (columns.Count(c => c["Name"].ToString() == name) > 1 ? column["Channel"].ToString() : "")
-                    + (unit && column["Unit"].ToString() != "" ? "(" + column["Unit"] + ")" : "");
-                string sensor = "@pivot" + parameters.Count;
-                parameters.Add(new SqliteParameter(sensor, column["SensorNo"]));
-                string channel = "@pivot" + parameters.Count;
-                parameters.Add(new SqliteParameter(channel, column["Channel"]));
-                sql.Append(", max(case when SensorNo = " + sensor + " and Channel = " + channel + " then Data end) as \"" + header.Replace("\"", "\"\"") + "\"");
-            }
-            return sql.Append(" from (" + readings + ") group by " + rowKeys).ToString();
         }
     }
 }
