@@ -95,8 +95,8 @@ namespace Angel.IOT3.NodeDataAccess
         DataSet NodeSensors(string name, string filter, string where, params SqliteParameter[] parameters)
         {
             string sql = "select * from (select v.*, p.SensorNo, p.Channel, s." + name + " from vw_iot_SensorNodeList v join ProductSensor p on p.ProductID = v.ProductID"
-                + " left join Sensor s on s.SensorNo = p.SensorNo) where " + filter + (string.IsNullOrWhiteSpace(where) ? "" : " and (" + where + ")") + " order by NodeNo, SensorNo, Channel";
-            return DbHelperSQLite.Query(connectionString, sql, parameters);
+                + " left join Sensor s on s.SensorNo = p.SensorNo) where " + filter;
+            return Select(sql, where, "NodeNo, SensorNo, Channel", parameters);
         }
     }
 }
