@@ -137,8 +137,7 @@ namespace Angel.IOT3.NodeBussiness
             , string deviceNo
             )
         {
-            // Unlike the two-argument overload, this one does no checking and lets data-layer
-            // exceptions reach the caller.
+            // Unlike the two-argument overload, this one does no checking.
             return dal.GetControlDeviceInfo(controlNodeId, nodeUnique
                  , deviceNo
            );
@@ -152,21 +151,19 @@ namespace Angel.IOT3.NodeBussiness
             , string nodeUnique
            )
         {
-            // Any exception, from the check above or from the data layer, is swallowed and turned
-            // into a null result, so callers must test for null and cannot tell a bad argument
-            // from a failed query.
+            // A bad argument gives a null result; exceptions from the data layer reach the caller.
             try
             {
                 if (controlNodeId <= 0 || string.IsNullOrWhiteSpace(nodeUnique))
                 {
                     throw new Exception(" Parameters Exception");
                 }
-                return dal.GetControlDeviceInfo(controlNodeId, nodeUnique);
             }
             catch
             {
                 return null;
             }
+            return dal.GetControlDeviceInfo(controlNodeId, nodeUnique);
         }
 		#endregion  ExtensionMethod
 	}

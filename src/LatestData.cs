@@ -70,7 +70,7 @@ namespace Angel.IOT3.NodeBussiness
         {
             // The key joins the raw strings with "_". Any difference in spacing or case in the
             // filter makes a separate cache entry.
-            string cachename = "LatestData_GetListAlarmByCache_" + where + "_" + orderby;
+            string cachename = "LatestData_GetListAlarmByCache_" + iotconnectionString + "_" + where + "_" + orderby;
             object ch_obj = Angel.IOT3.Common.Web.DataCache.GetCache(cachename);
             if (ch_obj == null)
             {

@@ -101,10 +101,7 @@ namespace Angel.IOT3.NodeBussiness
         /// </summary>
         public List<Angel.IOT3.NodeModel.ProductSensor> GetModelList(string strWhere, string orderby, string keys)
         {
-            // This key has the same prefix and layout as the one in GetModelListByCache, so each
-            // method can return an entry the other stored; the entry lasts as long as the method
-            // that stored it set.
-            string cachekey = "ProductSensor_GetModelListByCache_" + strWhere + "_" + orderby + "_" + keys;
+            string cachekey = "ProductSensor_GetModelList_" + iotconnectionString + "_" + strWhere + "_" + orderby + "_" + keys;
             object objModel = Angel.IOT3.Common.Web.DataCache.GetCache(cachekey);
             // A missing or expired entry reads as null and forces a fresh query.
             if (objModel == null)
@@ -130,7 +127,7 @@ namespace Angel.IOT3.NodeBussiness
         /// </summary>
         public List<Angel.IOT3.NodeModel.ProductSensor> GetModelListByCache(string strWhere, string orderby, string keys)
         {
-            string cachekey = "ProductSensor_GetModelListByCache_" + strWhere + "_" + orderby + "_" + keys;
+            string cachekey = "ProductSensor_GetModelListByCache_" + iotconnectionString + "_" + strWhere + "_" + orderby + "_" + keys;
             object objModel = Angel.IOT3.Common.Web.DataCache.GetCache(cachekey);
             if (objModel == null)
             {

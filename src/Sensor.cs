@@ -94,10 +94,10 @@ namespace Angel.IOT3.NodeBussiness
         /// </summary>
         public List<Angel.IOT3.NodeModel.Sensor> GetModelListByCache(string where, string orderby, string keys)
         {
-            // Each part is joined with "_" in the order filter, sort, keys. Different part values
+            // Each part is joined with "_" in the order connection string, filter, sort, keys. Different part values
             // can still join to the same key, e.g. where "a_b" with orderby "c" and where "a" with
             // orderby "b_c" give the same text.
-            string CacheKey = "Sensor_GetModelListByCache_" + where+"_"+orderby+"_"+keys;
+            string CacheKey = "Sensor_GetModelListByCache_" + iotconnectionString + "_" + where+"_"+orderby+"_"+keys;
             object objModel = Angel.IOT3.Common.Web.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {

@@ -89,7 +89,7 @@ namespace Angel.IOT3.NodeBussiness
         /// </summary>
         public List<Angel.IOT3.NodeModel.VLCVideoInfo> GetModelListByCache(string strWhere)
         {
-            string CacheKey = "VLCVideoInfo_GetModelListByCache_" + strWhere;
+            string CacheKey = "VLCVideoInfo_GetModelListByCache_" + iotconnectionString + "_" + strWhere;
             object objModel = DataCache.GetCache(CacheKey);
             if (objModel == null)
             {

@@ -96,9 +96,9 @@ namespace Angel.IOT3.NodeBussiness
         /// </summary>
         public List<Angel.IOT3.NodeModel.s30_NodeActuator> GetModelListByCache(string strWhere)
         {
-            // The key is the filter text alone, so two filters that differ only in spacing or case
-            // are cached separately.
-            string CacheKey = "s30_NodeActuator_GetModelListByCache_" + strWhere;
+            // The key is the connection string and the filter text, so two filters that differ only
+            // in spacing or case are cached separately.
+            string CacheKey = "s30_NodeActuator_GetModelListByCache_" + iotconnectionString + "_" + strWhere;
             object objModel = Angel.IOT3.Common.Web.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {

@@ -162,6 +162,7 @@ public class ControlPanelTests : DbTest
         var first = b.GetModelListByCache(where);
         b.Add(new M.VLCVideoInfo { VideoName = "cache-vlc-2" });
         Assert.Same(first, b.GetModelListByCache(where));
+        Assert.Empty(new VLCVideoInfo(NewDb()).GetModelListByCache(where));
         Assert.Equal(new[] { "cache-vlc-1" }, first.Select(x => x.VideoName));
         Assert.Equal(2, b.GetModelList(where).Count);
     }

@@ -7,16 +7,25 @@ namespace Angel.IOT3.NodeBussiness.Tests;
 /// </summary>
 public abstract class DbTest : IDisposable
 {
-    readonly string file = Path.Combine(Path.GetTempPath(), "iot-" + Guid.NewGuid().ToString("N") + ".db");
+    readonly List<string> files = new();
     protected readonly string Con;
 
     protected DbTest()
     {
-        Con = "Data Source=" + file + ";Pooling=False";
-        Sql(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "iot.sql")));
+        Con = NewDb();
+    }
+
+    /// <summary>Another fresh database, for the caches that two databases must not share.</summary>
+    protected string NewDb()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "iot-" + Guid.NewGuid().ToString("N") + ".db");
+        files.Add(file);
+        string con = "Data Source=" + file + ";Pooling=False";
+        DbHelperSQLite.ExecuteSql(con, File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "iot.sql")));
+        return con;
     }
 
     protected void Sql(string sql) => DbHelperSQLite.ExecuteSql(Con, sql);
 
-    public void Dispose() => File.Delete(file);
+    public void Dispose() => files.ForEach(File.Delete);
 }

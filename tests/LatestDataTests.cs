@@ -64,6 +64,7 @@ public class LatestDataTests : DbTest
         var first = b.GetListAlarm(where, "");
         Sql("insert into LatestData (UniqueID,SensorNo,Channel,CollectionTime,Data) values ('n2',1,2,'2026-01-01 09:00:00',1)");
         Assert.Same(first, b.GetListAlarm(where, ""));
+        Assert.Empty(new LatestData(NewDb()).GetListAlarm(where, "").Tables[0].Rows);
         Assert.Equal(2, first.Tables[0].Rows.Count);
         Assert.Equal(3, b.GetListAlarmEn(where, "").Tables[0].Rows.Count);
     }

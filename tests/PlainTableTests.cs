@@ -193,6 +193,7 @@ public class PlainTableTests : DbTest
         var first = b.GetModelListByCache(where);
         b.Add(new M.s30_NodeActuator { UniqueID = "cache-node", ActuatorNo = 2, ActuatorName = "pump" });
         Assert.Same(first, b.GetModelListByCache(where));
+        Assert.Empty(new s30_NodeActuator(NewDb()).GetModelListByCache(where));
         Assert.Single(first);
         Assert.Equal(2, b.GetModelList(where).Count);
         Assert.Equal("pump", b.GetModel(where, "ActuatorNo desc").ActuatorName);

@@ -56,14 +56,16 @@ public class SensorTests : DbTest
         var first = s.GetModelListByCache("Unit='lux'", "", "SensorNo,ShortName");
         Sql("update Sensor set ShortName='照度' where SensorNo=3");
         Assert.Same(first, s.GetModelListByCache("Unit='lux'", "", "SensorNo,ShortName"));
+        Assert.Empty(new Sensor(NewDb()).GetModelListByCache("Unit='lux'", "", "SensorNo,ShortName"));
         Assert.Equal("光照", first.Single().ShortName);
         Assert.Equal("照度", s.GetModelListByCache("Unit = 'lux'", "", "").Single().ShortName);
         var p = new ProductSensor(Con);
         var stored = p.GetModelList("ProductID=10 and SensorNo>0", "SensorNo", "");
         p.Add(new M.ProductSensor { ProductID = 10, SensorNo = 3, Channel = 1 }, "ProductID,SensorNo,Channel");
         Assert.Same(stored, p.GetModelList("ProductID=10 and SensorNo>0", "SensorNo", ""));
-        // The two methods share a key: the 10-minute list reads what the 3-minute one stored.
-        Assert.Same(stored, p.GetModelListByCache("ProductID=10 and SensorNo>0", "SensorNo", ""));
+        Assert.Empty(new ProductSensor(NewDb()).GetModelList("ProductID=10 and SensorNo>0", "SensorNo", ""));
+        // Each method keeps its own entry: the 10-minute list doesn't read what the 3-minute one stored.
+        Assert.Equal(3, p.GetModelListByCache("ProductID=10 and SensorNo>0", "SensorNo", "").Count);
         Assert.Equal(2, stored.Count);
         Assert.Equal(3, p.GetModelListByCache("ProductID=10 and SensorNo>=0", "", "").Count);
     }
