@@ -389,7 +389,10 @@ namespace Angel.IOT3.NodeDataAccess
                 .Where(c => Properties.ContainsKey(c) && !c.Equals(keyName, StringComparison.OrdinalIgnoreCase)).ToArray();
         }
 
-        DataSet Query(string columns, string source, string where, string orderby, string limit, params SqliteParameter[] parameters)
+        /// <summary>
+        /// select columns from source（表名或带括号的子查询），满足 where，按 orderby 排序（为空时按主键），后接 limit
+        /// </summary>
+        protected DataSet Query(string columns, string source, string where, string orderby, string limit, params SqliteParameter[] parameters)
         {
             return DbHelperSQLite.Query(connectionString, "select " + columns + " from " + source + Where(where) + OrderBy(orderby) + limit, parameters);
         }

@@ -172,7 +172,7 @@ namespace Angel.IOT3.NodeDataAccess
         {
             List<SqliteParameter> parameters = new List<SqliteParameter> { new SqliteParameter("@range", range) };
             string readings = Rounded(grainsize, valuetype, Window(begintime, endtime, parameters));
-            return DbHelperSQLite.Query(connectionString, "select " + Columns(sb_columns3) + " from (" + readings + ")" + Where(where) + " order by CollectionTime", parameters.ToArray());
+            return Query(Columns(sb_columns3), "(" + readings + ")", where, "CollectionTime", "", parameters.ToArray());
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetDistinctList(string where, string orderby, string keys)
         {
-            return DbHelperSQLite.Query(connectionString, "select distinct " + Columns(keys) + " from ProductSensor" + Where(where) + OrderBy(orderby));
+            return Query("distinct " + Columns(keys), tableName, where, orderby, "");
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Angel.IOT3.NodeDataAccess
         /// </summary>
         public DataSet GetListEn(string where, string orderby, string keys)
         {
-            return DbHelperSQLite.Query(connectionString, "select " + Columns(keys) + " from (select ID, ProductID, SensorNo, Channel, EnName as ShortName, EnName from ProductSensor)" + Where(where) + OrderBy(orderby));
+            return Query(Columns(keys), "(select ID, ProductID, SensorNo, Channel, EnName as ShortName, EnName from ProductSensor)", where, orderby, "");
         }
 
         /// <summary>
